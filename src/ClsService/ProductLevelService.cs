@@ -1,0 +1,6 @@
+namespace ClsService
+{
+    public class ProductLevelService
+    {
+    }
+}
