@@ -9,13 +9,12 @@ PASS=0; FAIL=0
 
 sql() { mysql -N -B "$DB" -e "$1"; }
 check() { if [ "$2" = "$3" ]; then PASS=$((PASS+1)); else FAIL=$((FAIL+1)); echo "FAIL $1: got [$2], want [$3]"; fi; }
-field() { grep -o "name=\"$1\"[^>]*" <<<"$PAGE" | sed -n 's/.*value="\([^"]*\)".*/\1/p'; }
-value() { grep -o "value=\"[^\"]*\" name=\"$1\"" <<<"$PAGE" | sed 's/value="\([^"]*\)".*/\1/'; }
+value() { grep -o "<input[^>]*name=\"$1\"[^>]*>" <<<"$PAGE" | sed -n 's/.*value="\([^"]*\)".*/\1/p'; }
 open() { PAGE=$(curl -s -c "$JAR" -b "$JAR" "$URL?$1"); }
 # submit QUERY ID NAME0 NAME1 NAME2 ORDER: posts the form last opened at QUERY, prints status and Location
 submit() {
     curl -s -o /dev/null -w '%{http_code} %{redirect_url}' -c "$JAR" -b "$JAR" "$URL?$1" \
-        --data-urlencode "__VIEWSTATE=$(field __VIEWSTATE)" --data-urlencode "__EVENTVALIDATION=$(field __EVENTVALIDATION)" \
+        --data-urlencode "__VIEWSTATE=$(value __VIEWSTATE)" --data-urlencode "__EVENTVALIDATION=$(value __EVENTVALIDATION)" \
         --data-urlencode "txtMenuDeptID=$2" --data-urlencode "txtNameDefault=$3" --data-urlencode "txtName1=$4" \
         --data-urlencode "txtName2=$5" --data-urlencode "txtDeptOrder=$6" --data-urlencode "btnSubmit=Submit"
 }
