@@ -56,6 +56,11 @@ check "no page ID" "$(value txtMenuDeptID)" "0"
 R=$(submit "productLevelId=1&groupId=1" 9 "x" "y" "z" 0)
 check "no page submit" "${R:0:3} $(sql "SELECT COUNT(*) FROM MenuDept")" "200 2"
 
+# without productLevelId and groupId, as the form's load allows: Submit saves them as 0
+open "page=add"
+R=$(submit "page=add" 6 "x" "y" "z" 0)
+check "add submit without level and group" "${R:0:3} $(sql "SELECT ProductLevelID, MenuGroupID FROM MenuDept WHERE MenuDeptID = 6")" "$(printf '302 0\t0')"
+
 rm -f "$JAR"
 echo "$PASS passed, $FAIL failed"
 [ "$FAIL" = 0 ]

@@ -199,8 +199,8 @@ public partial class MenuDeptSetting_addMenuDept : System.Web.UI.Page
 
 
         string txtDeptId = "";
-        string txtproductLevelID = "";
-        string strGroupId = "";
+        string txtproductLevelID = "0";
+        string strGroupId = "0";
         string txtNameDefault = "";
         string txtName1 = "";
         string txtName2 = "";
