@@ -45,11 +45,11 @@ public partial class MenuDeptSetting_addMenuDept : System.Web.UI.Page
         }
     }
 
-    protected ASP.GlobalParam ApplicationInstance
+    protected ASP.global_asax ApplicationInstance
     {
         get
         {
-            return ((ASP.GlobalParam)(this.Context.ApplicationInstance));
+            return ((ASP.global_asax)(this.Context.ApplicationInstance));
         }
     }
 
